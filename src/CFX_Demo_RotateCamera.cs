@@ -1,0 +1,26 @@
+using UnityEngine;
+
+
+
+
+public class  CFX_Demo_RotateCamera : MonoBehaviour 
+{
+	public Transform rotationCenter;
+	public float speed = 30f;
+	
+	/// <summary>
+	/// This is static, so one toggle pauses or resumes every rotating camera at once.
+	/// </summary>
+	public static bool rotating = true;
+	
+	
+	/////////////////////////////////////////////////////
+
+	void  Update () 
+	{
+		// rotationCenter must be assigned, or this line throws every frame.
+		if (rotating) transform.RotateAround (rotationCenter.position, Vector3.up, speed * Time.deltaTime);
+	}
+	
+	/////////////////////////////////////////////////////
+}

@@ -95,8 +95,8 @@ public class pauseMenu : MonoBehaviour {
 
         //the amount of screen taps pressed before unpausing is added to the player's tap counter.
         player.tapcounter += tap;
-        // tap is added but never reset here, so the same count is added again on the next resume.
         Debug.Log("TapCounter" + tap);
+        tap = 0;
 
         //the lava is no longer paused.
         grnd.pause = false;

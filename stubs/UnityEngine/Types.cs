@@ -92,7 +92,7 @@ namespace UnityEngine
         internal Quaternion rotation = Quaternion.identity;
 
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => eulerAngles; set => eulerAngles = value; }
+        public Vector3 localEulerAngles { set => eulerAngles = value; }
         /// <summary>A UI object's rect transform is its transform; this is its position's x and y.</summary>
         public Vector2 anchoredPosition => new Vector2(position.x, position.y);
 

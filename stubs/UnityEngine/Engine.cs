@@ -202,9 +202,7 @@ namespace UnityEngine
             pressed = null;
             if (SceneManager.pending is Scene scene)
             {
-                foreach (var o in objects) o.destroyed = true;
-                objects.Clear();
-                destroys.Clear();
+                Empty();
                 SceneManager.pending = null;
                 SceneManager.active = scene;
                 SceneManager.sceneLoaded?.Invoke(scene);
@@ -220,13 +218,19 @@ namespace UnityEngine
             foreach (var child in objects.Where(c => c.transform.parent == o.transform).ToList()) Remove(child);
         }
 
+        static void Empty()
+        {
+            foreach (var o in objects) o.destroyed = true;
+            objects.Clear();
+            destroys.Clear();
+        }
+
         internal static void Report(Exception e) => Console.WriteLine(e.GetType().Name + ": " + e.Message);
 
         /// <summary>Empties the world and restores the engine's defaults, for a new start or a test.</summary>
         public static void Reset()
         {
-            objects.Clear();
-            destroys.Clear();
+            Empty();
             pressed = next = null;
             Time.timeScale = 1f;
             Time.time = 0f;

@@ -49,7 +49,7 @@ public class LevelSpawn : MonoBehaviour {
 
 		levelText.text = "Level:" + curLevel.ToString ();
 
-		// The flag is refreshed here, so lifeIncrease sees curLevel as of the last Update.
+		// The flag is refreshed here each frame, and by lifeIncrease before it reads it.
 		if (curLevel < 10) {
 		
 			PlayerPrefs.SetInt ("PastLevel10", 0);
@@ -69,6 +69,8 @@ public class LevelSpawn : MonoBehaviour {
 	/// </summary>
 	public void lifeIncrease()
 	{
+
+		PlayerPrefs.SetInt ("PastLevel10", curLevel >= 10 ? 1 : 0);
 
 		// The flag holds only 0 or 1, so exactly one of the two branches runs.
 		if (PlayerPrefs.GetInt ("PastLevel10", 0) == 0) {

@@ -7,7 +7,7 @@ public class colorChange : MonoBehaviour {
     private float timeLeft = 1f;
     // Use this for initialization
     void Start () {
-		
+		targetColor = new Color(Random.value, Random.value, Random.value);
 	}
 	
 	// Update is called once per frame

@@ -79,12 +79,13 @@ public class predeathTimer : MonoBehaviour {
                 break;
             //failed to load the advertisement. puts player in death scene.
             case ShowResult.Failed:
-                // A failed ad ends the run without adding this run's coins, unlike the timeout
-                // path.
+                // As on the timeout path, this run's coins are added to the saved total first.
+                PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins", 0) + player.points);
                 SceneManager.LoadScene("DeathScreen");
                 break;
             //Skipped the advertisement. puts the player in death scene.
             case ShowResult.Skipped:
+            PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins", 0) + player.points);
             SceneManager.LoadScene("DeathScreen");
                 break;
         }

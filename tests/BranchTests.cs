@@ -8,17 +8,17 @@ using static JobTests;
 public class BranchTests
 {
     [Fact]
-    public void LevelTenStillGivesHalfALifeThenWholeLivesAndTheBandAddsKindThree()
+    public void FromLevelTenEachLevelGivesAWholeLifeAndTheBandAddsKindThree()
     {
         Scenes.Start(3);
         var spawn = Get<LevelSpawn>("levelManager");
         (spawn.curLevel, spawn.startWait, spawn.spawnWait, spawn.waveWait) = (9, 0f, 0.05f, 0f);
         var player = Get<PlayerPowers>("Player");
         for (int i = 0; i < 5000 && spawn.curLevel < 10; i++) Engine.Step(1f / 60f);
-        Assert.Equal(3.5f, player.lives);
+        Assert.Equal(4f, player.lives);
         Assert.Equal(0, Count("Enemy3(Clone)"));
         for (int i = 0; i < 5000 && spawn.curLevel < 11; i++) Engine.Step(1f / 60f);
-        Assert.Equal(4.5f, player.lives);
+        Assert.Equal(5f, player.lives);
         Assert.Equal("+1", Get<UnityEngine.UI.Text>("HeartText").text);
         Assert.Equal(7, Count("Enemy3(Clone)"));
         Assert.Equal(0, Count("Enemy4(Clone)"));
@@ -54,7 +54,7 @@ public class BranchTests
     [Theory]
     [InlineData(ShowResult.Skipped)]
     [InlineData(ShowResult.Failed)]
-    public void AdNotWatchedLoadsDeathScreenWithoutCoins(ShowResult result)
+    public void AdNotWatchedLoadsDeathScreenWithCoins(ShowResult result)
     {
         Scenes.Start(3);
         Time.timeScale = 0f;
@@ -64,7 +64,7 @@ public class BranchTests
         Get<predeathTimer>("PredeathTimer").HandleAdResult(result);
         Run(0.05f);
         Assert.Equal("DeathScreen", Scene);
-        Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(5, PlayerPrefs.GetInt("TotalCoins"));
     }
 
     [Fact]

@@ -247,10 +247,12 @@ public class JobTests
         Scenes.Start(1);
         var title = Get<Text>("Title");
         Run(1f);
-        Assert.True(title.color.a < 0.05f);
-        Run(0.99f);
-        Assert.True(title.color.a > 0.95f);
-        Assert.True(title.color.r + title.color.g + title.color.b > 0f);
+        var first = title.color;
+        Assert.Equal(1f, first.a, 3);
+        Assert.NotEqual((1f, 1f, 1f), (first.r, first.g, first.b));
+        Run(1f);
+        Assert.Equal(1f, title.color.a, 3);
+        Assert.NotEqual((first.r, first.g, first.b), (title.color.r, title.color.g, title.color.b));
     }
 
     [Fact]

@@ -109,7 +109,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				// The int overload of Random.Range excludes the upper bound, so any spawn point
 				// can be picked. An empty array throws here.
-				GameObject enemy1 = (GameObject)Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+				Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 		
 				yield return new WaitForSeconds (spawnWait);
 			}
@@ -152,7 +152,7 @@ public class LevelSpawn : MonoBehaviour {
 
 			for (int i = 0; i < numEnemies; i++) {
 
-				GameObject enemy1 = (GameObject)Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+				Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 				yield return new WaitForSeconds (spawnWait);
 
@@ -164,7 +164,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy2Count <= enemy2) {
 
-					GameObject enemy22 = (GameObject)Instantiate (enemyPrefab2, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab2, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -216,7 +216,7 @@ public class LevelSpawn : MonoBehaviour {
 
 			for (int i = 0; i < numEnemies; i++) {
 
-				GameObject enemy1 = (GameObject)Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+				Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 				yield return new WaitForSeconds (spawnWait);
 
@@ -224,7 +224,7 @@ public class LevelSpawn : MonoBehaviour {
 				//--------
 				if (enemy2Count <= enemy2) {
 
-					GameObject enemy22 = (GameObject)Instantiate (enemyPrefab2, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab2, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -237,7 +237,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy3Count <= enemy3) {
 
-					GameObject enemy3b = (GameObject)Instantiate (enemyPrefab3, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab3, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -295,7 +295,7 @@ public class LevelSpawn : MonoBehaviour {
 
 			for (int i = 0; i < numEnemies; i++) {
 
-				GameObject enemy1 = (GameObject)Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+				Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 				yield return new WaitForSeconds (spawnWait);
 
@@ -303,7 +303,7 @@ public class LevelSpawn : MonoBehaviour {
 				//--------
 				if (enemy2Count <= enemy2) {
 
-					GameObject enemy22 = (GameObject)Instantiate (enemyPrefab2, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab2, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 					yield return new WaitForSeconds (spawnWait);
 
 					enemy2Count = enemy2Count + 1;
@@ -315,7 +315,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy3Count <= enemy3) {
 
-					GameObject enemy3b = (GameObject)Instantiate (enemyPrefab3, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab3, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -329,7 +329,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy4Count <= enemy4) {
 
-					GameObject enemy4b = (GameObject)Instantiate (enemyPrefab4, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab4, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -386,7 +386,7 @@ public class LevelSpawn : MonoBehaviour {
 
 			for (int i = 0; i < numEnemies; i++) {
 
-				GameObject enemy1 = (GameObject)Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+				Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 				yield return new WaitForSeconds (spawnWait);
 
@@ -394,7 +394,7 @@ public class LevelSpawn : MonoBehaviour {
 				//--------
 				if (enemy2Count <= enemy2) {
 
-					GameObject enemy22 = (GameObject)Instantiate (enemyPrefab2, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab2, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -407,7 +407,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy3Count <= enemy3) {
 
-					GameObject enemy3b = (GameObject)Instantiate (enemyPrefab3, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab3, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -421,7 +421,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy4Count <= enemy4) {
 
-					GameObject enemy4b = (GameObject)Instantiate (enemyPrefab4, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab4, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -434,7 +434,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy5Count <= enemy5) {
 
-					GameObject enemy5b = (GameObject)Instantiate (enemyPrefab5, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab5, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -498,7 +498,7 @@ public class LevelSpawn : MonoBehaviour {
 
 			for (int i = 0; i < numEnemies; i++) {
 
-				GameObject enemy1 = (GameObject)Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+				Instantiate (enemyPrefab1, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 				yield return new WaitForSeconds (spawnWait);
 
@@ -506,7 +506,7 @@ public class LevelSpawn : MonoBehaviour {
 				//--------
 				if (enemy2Count <= enemy2) {
 
-					GameObject enemy22 = (GameObject)Instantiate (enemyPrefab2, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab2, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -519,7 +519,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy3Count <= enemy3) {
 
-					GameObject enemy3b = (GameObject)Instantiate (enemyPrefab3, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab3, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -533,7 +533,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy4Count <= enemy4) {
 
-					GameObject enemy4b = (GameObject)Instantiate (enemyPrefab4, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab4, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -546,7 +546,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy5Count <= enemy5) {
 
-					GameObject enemy5b = (GameObject)Instantiate (enemyPrefab5, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab5, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -559,7 +559,7 @@ public class LevelSpawn : MonoBehaviour {
 
 				if (enemy6Count <= enemy6) {
 					
-					GameObject enemy6b = (GameObject)Instantiate (enemyPrefab6, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
+					Instantiate (enemyPrefab6, spawnLocation [Random.Range (0, spawnLocation.Length)].transform.position, Quaternion.identity);
 					
 					yield return new WaitForSeconds (spawnWait);
 					
